@@ -14,7 +14,7 @@ namespace QuizSilverlight
 
         private void button_Click(object sender, RoutedEventArgs e)
         {
-            this.Visibility = Visibility.Collapsed;
+            this.stackPanel.Visibility = Visibility.Collapsed;
             System.Windows.MessageBox.Show((this.quizForm.Visibility).ToString());
             this.quizForm.Visibility = Visibility.Visible;
             System.Windows.MessageBox.Show((this.quizForm.Visibility).ToString());
