@@ -35,7 +35,11 @@ namespace Silverlight.Host
             reader.IsBackground = true;
             reader.Start();
             Print(root, true);
-            plugin.Run(() => Print(root, false) && ended, Timeout.InfiniteTimeSpan);
+            plugin.Run(delegate
+            {
+                Print(root, false);
+                return ended;
+            }, Timeout.InfiniteTimeSpan);
             plugin.Exit();
         }
 
@@ -58,7 +62,7 @@ namespace Silverlight.Host
             Print(root, true);
         }
 
-        private static bool Print(FrameworkElement root, bool always)
+        private static void Print(FrameworkElement root, bool always)
         {
             string screen = string.Join(Environment.NewLine, Elements(root, true).SelectMany(Text));
             if (always || screen != _screen)
@@ -66,7 +70,6 @@ namespace Silverlight.Host
                 Console.WriteLine(screen + Environment.NewLine);
                 _screen = screen;
             }
-            return true;
         }
 
         private static IEnumerable<string> Text(FrameworkElement element)

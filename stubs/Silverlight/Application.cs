@@ -1,5 +1,6 @@
 // Stand-in for Silverlight's Application and the small types around it (System.Windows):
 // there is no browser and no screen, so MessageBox.Show writes its text to standard output.
+using System.Collections.Generic;
 using System.Windows.Interop;
 using System.Windows.Threading;
 
@@ -34,7 +35,7 @@ namespace System.Windows
         public bool Handled { get; set; }
     }
 
-    public class ResourceDictionary : Collections.Generic.Dictionary<object, object>
+    public class ResourceDictionary : Dictionary<object, object>
     {
     }
 

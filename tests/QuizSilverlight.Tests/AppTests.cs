@@ -15,11 +15,14 @@ namespace QuizSilverlight.Tests
     {
         private readonly TextWriter _out = Console.Out;
         private readonly TextWriter _error = Console.Error;
-        private readonly Plugin _plugin;
-        private readonly MainPage _page;
-        private readonly ParticipantForm _form;
+        private Plugin _plugin;
+        private MainPage _page;
+        private ParticipantForm _form;
 
-        public AppTests()
+        /// <summary>
+        /// Starts the app from within a test, since the plug-in makes its dispatcher the thread's SynchronizationContext.
+        /// </summary>
+        private void Start()
         {
             this._plugin = new Plugin(() => new App(), new Uri("http://127.0.0.1:" + QuizServer.FreePort() + "/ClientBin/QuizSilverlight.xap"));
             this._page = (MainPage)this._plugin.Application.RootVisual;
@@ -35,6 +38,7 @@ namespace QuizSilverlight.Tests
         [Fact]
         public void StartShowsTheParticipantFormWithTheQuizCollapsed()
         {
+            this.Start();
             Assert.IsType<Participant>(this._page.DataContext);
             Assert.Equal(Visibility.Visible, this._form.Visibility);
             Assert.Equal(Visibility.Collapsed, ((QuizForm)this._form.FindName("quizForm")).Visibility);
@@ -43,6 +47,7 @@ namespace QuizSilverlight.Tests
         [Fact]
         public void BadValuesStayInTheFormAndAreListedGoodOnesReachTheParticipant()
         {
+            this.Start();
             Participant participant = (Participant)this._page.DataContext;
             TextBox firstName = (TextBox)this._form.FindName("firstName");
             TextBox lastName = (TextBox)this._form.FindName("lastName");
@@ -75,6 +80,7 @@ namespace QuizSilverlight.Tests
         [Fact]
         public void ValiderHidesTheParticipantFieldsAndShowsTheQuiz()
         {
+            this.Start();
             StringWriter output = new StringWriter();
             Console.SetOut(output);
 
@@ -89,6 +95,7 @@ namespace QuizSilverlight.Tests
         [Fact]
         public void AFailedLoadIsReportedToThePageAndTheAppGoesOn()
         {
+            this.Start();
             StringWriter error = new StringWriter();
             Console.SetError(error);
             Console.SetOut(new StringWriter());
