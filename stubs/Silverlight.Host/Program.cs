@@ -103,8 +103,7 @@ namespace Silverlight.Host
             {
                 return new FrameworkElement[0];
             }
-            IEnumerable<UIElement> children = element is Panel ? ((Panel)element).Children : element is UserControl ? new[] { ((UserControl)element).Content } : new UIElement[0];
-            return new[] { element }.Concat(children.SelectMany(child => Elements((FrameworkElement)child, visibleOnly)));
+            return new[] { element }.Concat(element.LogicalChildren.SelectMany(child => Elements(child, visibleOnly)));
         }
     }
 }

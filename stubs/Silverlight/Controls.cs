@@ -29,7 +29,7 @@ namespace System.Windows.Controls
             }
         }
 
-        internal override IEnumerable<FrameworkElement> LogicalChildren
+        public override IEnumerable<FrameworkElement> LogicalChildren
         {
             get
             {
@@ -63,7 +63,7 @@ namespace System.Windows.Controls
 
         public UIElementCollection Children { get; private set; }
 
-        internal override IEnumerable<FrameworkElement> LogicalChildren
+        public override IEnumerable<FrameworkElement> LogicalChildren
         {
             get
             {

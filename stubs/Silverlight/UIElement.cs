@@ -45,7 +45,7 @@ namespace System.Windows
             }
         }
 
-        internal virtual IEnumerable<FrameworkElement> LogicalChildren
+        public virtual IEnumerable<FrameworkElement> LogicalChildren
         {
             get
             {
