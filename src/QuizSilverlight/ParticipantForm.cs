@@ -15,9 +15,9 @@ namespace QuizSilverlight
         private void button_Click(object sender, RoutedEventArgs e)
         {
             this.stackPanel.Visibility = Visibility.Collapsed;
-            System.Windows.MessageBox.Show((this.quizForm.Visibility).ToString());
+            System.Windows.MessageBox.Show(this.quizForm.Visibility.ToString());
             this.quizForm.Visibility = Visibility.Visible;
-            System.Windows.MessageBox.Show((this.quizForm.Visibility).ToString());
+            System.Windows.MessageBox.Show(this.quizForm.Visibility.ToString());
 
         }
     }
